@@ -8,6 +8,7 @@ namespace LorraLia {
     using Xamarin.Forms.PlatformConfiguration;
     using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
     using Xamarin.Forms.Xaml;
+    using NavigationPage = Xamarin.Forms.NavigationPage;
     
     
     [global::Xamarin.Forms.Xaml.XamlFilePathAttribute("HomePage.xaml")]

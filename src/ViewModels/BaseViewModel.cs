@@ -2,6 +2,7 @@ using LorraLia.Models;
 using Xamarin.Forms;
 using LorraLia.Services;
 using LorraLia.Helpers;
+using LorraLia.Interfaces;
 
 namespace LorraLia.ViewModels
 {

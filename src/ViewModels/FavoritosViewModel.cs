@@ -39,7 +39,7 @@ namespace LorraLia.ViewModels
                 // Clearing first means repeated refreshes never add duplicate rows.
                 ItemsFavoritos.Clear();
 
-                var items = new DataAccess().GetItemsFavoritos();
+                var items = await new DataAccess().GetItemsFavoritosAsync();
 
                 foreach (var item in items)
                 {

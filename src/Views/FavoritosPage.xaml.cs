@@ -9,6 +9,8 @@ using Xamarin.Forms.Xaml;
 
 using Xamarin.Forms.PlatformConfiguration;
 using Xamarin.Forms.PlatformConfiguration.iOSSpecific;
+using ListView = Xamarin.Forms.ListView;
+using NavigationPage = Xamarin.Forms.NavigationPage;
 
 using FFImageLoading.Forms;
 

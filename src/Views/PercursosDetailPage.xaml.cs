@@ -1,17 +1,23 @@
+using System;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 using FFImageLoading.Forms;
 using LorraLia.Helpers;
 using LorraLia.Models;
+using LorraLia.ViewModels;
 
 namespace LorraLia.Views
 {
 	public partial class PercursosDetailPage : ContentPage
 	{
+		private CachedImage imgFavor;
+		private CachedImage imgFav;
+		private PercursosDetailViewModel viewModel;
 
-		public PercursosDetailPage()
+		public PercursosDetailPage(PercursosDetailViewModel viewModel)
 		{
 			InitializeComponent();
+			BindingContext = this.viewModel = viewModel;
 
 		}
 
@@ -370,6 +376,26 @@ namespace LorraLia.Views
 			container.SetBinding(VisualElement.IsVisibleProperty, new Binding(path, converter: visibilityConverter));
 
 			return container;
+		}
+
+		async void OnTappedSave(object sender, EventArgs e)
+		{
+			await DetailPageTaps.Toggle(viewModel.GetMinhaRotaById(), viewModel.DeleteMinhaRota, viewModel.SaveMinhaRota);
+		}
+
+		async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+		{
+			await Navigation.PopAsync();
+		}
+
+		async void TapGestureRecognizer_Tapped_4(object sender, EventArgs e)
+		{
+			await DetailPageTaps.ToggleFavorite(imgFav, viewModel.GetFavById(), viewModel.DeleteFav, viewModel.SaveFav);
+		}
+
+		void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
+		{
+			DetailPageTaps.OpenStore();
 		}
 	}
 }

@@ -3,7 +3,8 @@ using System.Diagnostics;
 using System.Threading.Tasks;
 using FFImageLoading.Forms;
 using LorraLia.Helpers;
-using LorraLia.Model;
+using LorraLia.Models;
+using LorraLia.ViewModels;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
@@ -15,6 +16,13 @@ namespace LorraLia.Views
     {
         private CachedImage imgFavor;
         private CachedImage imgFav;
+        private RotasDetailViewModel viewModel;
+
+        public RotasDetailPage(RotasDetailViewModel viewModel)
+        {
+            InitializeComponent();
+            BindingContext = this.viewModel = viewModel;
+        }
 
         /// <summary>
         /// Builds the page in code, so the resource keys added here are the only ones the bindings
@@ -377,11 +385,9 @@ namespace LorraLia.Views
         }
 
 
-        void OnTappedSave(object sender, EventArgs e)
+        async void OnTappedSave(object sender, EventArgs e)
         {
-
-            Task<bool> task2= DependencyService.Get<ITranslateLocal>().add(i18n.Translator.GetCultureCode());
-
+            await DetailPageTaps.Toggle(viewModel.GetMinhaRotaById(), viewModel.DeleteMinhaRota, viewModel.SaveMinhaRota);
         }
 
         void TapGestureRecognizer_Tapped(object sender, EventArgs e)
@@ -391,45 +397,16 @@ namespace LorraLia.Views
 
         }
 
-        void TapGestureRecognizer_Tapped_4(object sender, EventArgs e)
+        async void TapGestureRecognizer_Tapped_4(object sender, EventArgs e)
         {
-  
-
-            Debug.WriteLine("TAG"+App.Database.getRotasSimpleD().Path);
-
-            Task<bool> checkFavorit = DependencyService.Get<ITranslateLocal>()
-              .checkIfFavorit(i18n.Translator.GetCultureCode(), App.Database.getRotasSimpleD().Path);
-
-            // Blocks the UI thread until the favourite check finishes, so the icon is only chosen
-            // after the stored state is known.
-            if (checkFavorit.Result)
-            {
-             
-                // Both the header star and the button below run this handler, but only the header
-                // icon changes.
-                imgFav.Source = "favoritos.png";
-
-                Task<bool> task2 = DependencyService.Get<ITranslateLocal>()
-                    .RemoveIdFromFavorites(i18n.Translator.GetCultureCode(), App.Database.getRotasSimpleD().Path);
-            }
-
-            else
-            {
-                // Icon changes before the add finishes and its result is never read, so the icon
-                // can show a state that was not saved.
-                imgFav.Source = "favoritosSeleccionado3.png";
-
-                Task<bool> task2 = DependencyService.Get<ITranslateLocal>()
-                    .add(i18n.Translator.GetCultureCode(), App.Database.getRotasSimpleD().Path, "downloads/data/IMAGE_FILE_DE_ROTAS/");
-
-            }
-
+            // Both the header star and the button below run this handler, but only the header
+            // icon changes.
+            await DetailPageTaps.ToggleFavorite(imgFav, viewModel.GetFavById(), viewModel.DeleteFav, viewModel.SaveFav);
         }
 
         void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
         {
-            Navigation.PushAsync(new LoginPayPalRegiste());
-
+            DetailPageTaps.OpenStore();
         }
     }
 }

@@ -1,5 +1,7 @@
+using System;
 using FFImageLoading.Forms;
 using LorraLia.Helpers;
+using LorraLia.ViewModels;
 using LorraLia.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
@@ -9,9 +11,14 @@ namespace LorraLia.ViewsEN
     [XamlCompilation(XamlCompilationOptions.Compile)]
     public partial class PercursosDetailENPage : ContentPage
     {
-        public PercursosDetailENPage()
+        private CachedImage imgFavor;
+        private CachedImage imgFav;
+        private PercursosDetailViewModel viewModel;
+
+        public PercursosDetailENPage(PercursosDetailViewModel viewModel)
         {
             InitializeComponent();
+            BindingContext = this.viewModel = viewModel;
         }
 
         /// <summary>
@@ -369,6 +376,26 @@ namespace LorraLia.ViewsEN
 
             rowLayout.Children.Add(lineLayout);
             return rowLayout;
+        }
+
+        async void OnTappedSave(object sender, EventArgs e)
+        {
+            await DetailPageTaps.Toggle(viewModel.GetMinhaRotaById(), viewModel.DeleteMinhaRota, viewModel.SaveMinhaRota);
+        }
+
+        async void TapGestureRecognizer_Tapped(object sender, EventArgs e)
+        {
+            await Navigation.PopAsync();
+        }
+
+        async void TapGestureRecognizer_Tapped_4(object sender, EventArgs e)
+        {
+            await DetailPageTaps.ToggleFavorite(imgFav, viewModel.GetFavById(), viewModel.DeleteFav, viewModel.SaveFav);
+        }
+
+        void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
+        {
+            DetailPageTaps.OpenStore();
         }
     }
 }

@@ -170,7 +170,7 @@ namespace LorraLia.ViewsEN
                                           // BeginRefresh/EndRefresh so the refresh indicator
                                           // brackets the change.
                                           pontosInteresseViewModel.ItemsPontosInteresse.ReplaceRange(pontosInteresseViewModel.AllItemsPontosInteresse
-                                                   .Where(filter => filter.local.ToUpper() == itemRegion.local.ToUpper() && filter.regiao == filterRegiao));
+                                                   .Where(filter => filter.regiao == filterRegiao));
 
                                           MyListView.EndRefresh();
                                       })

@@ -1,0 +1,12 @@
+using System.Collections.Generic;
+using System.Threading.Tasks;
+
+namespace LorraLia.Interfaces
+{
+    public interface IPercursosData<T>
+    {
+        Task<T> GetItemAsync(string name);
+
+        Task<IEnumerable<T>> GetItemsAsync(bool forceRefresh = false);
+    }
+}

@@ -1,0 +1,8 @@
+namespace LorraLia.Models
+{
+    public class PointsCategoriesModel
+    {
+        public string id { get; set; }
+        public string categoryname { get; set; }
+    }
+}

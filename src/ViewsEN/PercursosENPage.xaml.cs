@@ -1,0 +1,32 @@
+using LorraLia.Models;
+using LorraLia.ViewModels;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace LorraLia.ViewsEN
+{
+    [XamlCompilation(XamlCompilationOptions.Compile)]
+    public partial class PercursosENPage : ContentPage
+    {
+        PercursosViewModel viewModel;
+
+        public PercursosENPage()
+        {
+            InitializeComponent();
+            BindingContext = viewModel = new PercursosViewModel();
+        }
+
+        protected override void OnAppearing()
+        {
+            base.OnAppearing();
+
+            if (viewModel.ItemsPercursos.Count == 0)
+                viewModel.LoadItemsCommand.Execute(null);
+        }
+
+        async void Handle_ItemTapped(object sender, ItemTappedEventArgs e)
+        {
+            await Navigation.PushAsync(new PercursosDetailENPage(new PercursosDetailViewModel((PercursosModel)e.Item)));
+        }
+    }
+}
