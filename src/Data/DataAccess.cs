@@ -27,16 +27,17 @@ namespace LorraLia.Data
             _sqlconnection = new SQLiteAsyncConnection(path);
 
             // CreateTableAsync creates each table only when it is missing, and adds columns for
-            // any new model properties, so existing rows survive between runs.
-            _sqlconnection.CreateTableAsync<ActivitiesModelLocal>();
-            _sqlconnection.CreateTableAsync<RestaurantesModelLocal>();
-            _sqlconnection.CreateTableAsync<ContactosModelLocal>();
-            _sqlconnection.CreateTableAsync<AlojamentosModelLocal>();
-            _sqlconnection.CreateTableAsync<PontosInteresseModelLocal>();
-            _sqlconnection.CreateTableAsync<FavoritosLocal>();
-            _sqlconnection.CreateTableAsync<MinhaRota>();
-            _sqlconnection.CreateTableAsync<PercursosModelLocal>();
-            _sqlconnection.CreateTableAsync<RotasModelLocal>();
+            // any new model properties, so existing rows survive between runs. Each is waited
+            // for, so the first query after this finds its table.
+            _sqlconnection.CreateTableAsync<ActivitiesModelLocal>().Wait();
+            _sqlconnection.CreateTableAsync<RestaurantesModelLocal>().Wait();
+            _sqlconnection.CreateTableAsync<ContactosModelLocal>().Wait();
+            _sqlconnection.CreateTableAsync<AlojamentosModelLocal>().Wait();
+            _sqlconnection.CreateTableAsync<PontosInteresseModelLocal>().Wait();
+            _sqlconnection.CreateTableAsync<FavoritosLocal>().Wait();
+            _sqlconnection.CreateTableAsync<MinhaRota>().Wait();
+            _sqlconnection.CreateTableAsync<PercursosModelLocal>().Wait();
+            _sqlconnection.CreateTableAsync<RotasModelLocal>().Wait();
         }
 
         public async Task<List<ContactosModelLocal>> GetItemsContactosAsync()

@@ -32,7 +32,11 @@ namespace LorraLia.Tests
             Settings.ContentServiceUrl = server.Address;
         }
 
-        public void Dispose() => Directory.Delete(dataFolder, true);
+        public void Dispose()
+        {
+            // A load the test did not wait for may still be writing there.
+            try { Directory.Delete(dataFolder, true); } catch (IOException) { }
+        }
 
         static ContentServer.Server StartServer()
         {
