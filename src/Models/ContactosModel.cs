@@ -2,14 +2,6 @@ using SQLite;
 
 namespace LorraLia.Models
 {
-    public class ContactosModel
-    {
-        public string id { get; set; }
-        public string numero { get; set; }
-        public string tipo { get; set; }
-        public string img { get; set; }
-    }
-
     public class ContactosModelLocal
     {
         [PrimaryKey]
@@ -17,5 +9,12 @@ namespace LorraLia.Models
         public string numero { get; set; }
         public string tipo { get; set; }
         public string img { get; set; }
+    }
+
+    /// <summary>
+    /// A row as the content service sends it, with the same columns as are kept locally.
+    /// </summary>
+    public class ContactosModel : ContactosModelLocal
+    {
     }
 }

@@ -2,20 +2,6 @@ using SQLite;
 
 namespace LorraLia.Models
 {
-    public class RestaurantesModel
-    {
-        public string id { get; set; }
-        public string ativo { get; set; }
-        public string titulo { get; set; }
-        public string regiao { get; set; }
-        public string local { get; set; }
-        public string descricao { get; set; }
-        public string latitude { get; set; }
-        public string link_mapas { get; set; }
-        public string url { get; set; }
-        public string img { get; set; }
-    }
-
     public class RestaurantesModelLocal
     {
         [PrimaryKey]
@@ -27,5 +13,14 @@ namespace LorraLia.Models
         public string link_mapas { get; set; }
         public string url { get; set; }
         public string img { get; set; }
+    }
+
+    /// <summary>
+    /// A row as the content service sends it: the columns kept locally and the ones only shown online.
+    /// </summary>
+    public class RestaurantesModel : RestaurantesModelLocal
+    {
+        public string regiao { get; set; }
+        public string latitude { get; set; }
     }
 }
