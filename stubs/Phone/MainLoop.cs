@@ -29,20 +29,6 @@ namespace Phone
             queue.Add((callback, state));
         }
 
-        public override void Send(SendOrPostCallback callback, object state)
-        {
-            if (Thread.CurrentThread == Thread)
-            {
-                callback(state);
-                return;
-            }
-            using (var done = new ManualResetEventSlim())
-            {
-                Post(_ => { try { callback(state); } finally { done.Set(); } }, null);
-                done.Wait();
-            }
-        }
-
         public void StartTimer(TimeSpan interval, Func<bool> callback)
         {
             lock (timers)

@@ -21,8 +21,6 @@ namespace Phone
 
         public static List<string> DialedNumbers { get; } = new List<string>();
 
-        public static List<string> Alerts { get; } = new List<string>();
-
         /// <summary>
         /// Makes the calling thread the phone's main thread and gives Xamarin.Forms its platform.
         /// </summary>
@@ -32,7 +30,6 @@ namespace Phone
             SynchronizationContext.SetSynchronizationContext(Loop);
             OpenedUris.Clear();
             DialedNumbers.Clear();
-            Alerts.Clear();
 
             Device.PlatformServices = new PlatformServices();
             Device.Info = new PhoneDeviceInfo();
@@ -46,7 +43,6 @@ namespace Phone
                 // The person reads the alert and taps its first button.
                 var button = alert.Accept ?? alert.Cancel;
                 Console.WriteLine($"[alert] {alert.Title} {alert.Message} [{button}]");
-                Alerts.Add($"{alert.Title} {alert.Message}");
                 alert.SetResult(alert.Accept != null);
             });
         }
