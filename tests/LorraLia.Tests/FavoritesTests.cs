@@ -32,7 +32,7 @@ namespace LorraLia.Tests
             GoHome();
 
             TapImage("FavoritosHome.png");
-            PhonePlatform.RunUntil(() => false, 300);
+            WaitFor(() => !List.IsRefreshing);
             Assert.Empty(Rows);
         }
 
