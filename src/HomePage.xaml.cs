@@ -40,9 +40,9 @@ namespace LorraLia {
                 // position 4 goes back to 0. ItemsSource must be filled before this timer first
                 // fires and must never be empty, or the modulo divides by zero.
                 this.ImageCarouselView.Position = (this.ImageCarouselView.Position + 1) % ItemsSource.Count;
-                // Returning true makes Device.StartTimer schedule the next tick; returning false
-                // would stop the slideshow after one step.
-                return true; // keep repeating
+                // Returning true makes Device.StartTimer schedule the next tick; once the page is
+                // removed from the navigation it returns false and the slideshow stops.
+                return Parent != null;
             });
             On<iOS>().SetUseSafeArea(true);
             NavigationPage.SetHasBackButton(this, false);
@@ -55,7 +55,7 @@ namespace LorraLia {
             LanguagePicker.Items.Add("ENGLISH");
         }
         
-        LorraLia.ViewModels.HomeViewModel viewModel;
+        LorraLia.ViewModels.HomeViewModel viewModel = new LorraLia.ViewModels.HomeViewModel();
         Models.ActivitiesModel atividade;
         Models.AlojamentosModel alojamento;
         Models.PontosInteresseModel pontointeresse;

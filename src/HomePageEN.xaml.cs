@@ -19,7 +19,7 @@ namespace LorraLia
     public partial class HomePageEN : ContentPage, INotifyPropertyChanged
     {
         public List<Slide> ItemsSource { get; set; }
-		HomeENViewModel viewModel;
+		HomeENViewModel viewModel = new HomeENViewModel();
         ActivitiesModel atividade;
         AlojamentosModel alojamento;
         PontosInteresseModel pontointeresse;
@@ -49,9 +49,9 @@ namespace LorraLia
                 // constructor, which works because the first tick fires 5 seconds later, after the
                 // list exists.
                 ImageCarouselView.Position = (ImageCarouselView.Position + 1) % ItemsSource.Count;
-                // Returning true keeps the timer running for as long as the app lives; it is not
-                // stopped when this page is removed.
-                return true;
+                // The timer keeps running while the page stays in the navigation, and stops once
+                // the page is removed.
+                return Parent != null;
             });
             On<iOS>().SetUseSafeArea(true);
 
@@ -94,8 +94,7 @@ namespace LorraLia
         {
 
             // A null selection falls back to the first item, and an empty list leaves the tap
-            // doing nothing. viewModel is never assigned on this page, so reaching this path
-            // throws before any count check.
+            // doing nothing.
             if (atividade == null)
             {
                 if (viewModel.ItemsAtividades.Count > 0)

@@ -42,9 +42,9 @@ namespace LorraLia.Services
             // reloads.
             if (isInitialized)
                 return;
-            items = new List<ActivitiesModel>();
             var connectService = new ConnectService();
             var responseString = await connectService.get("getAtividadesWithImage", "1");
+            items = new List<ActivitiesModel>();
             // The entries sit under "data"; a response without it makes data null and the next
             // line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");

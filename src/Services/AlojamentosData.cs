@@ -41,9 +41,9 @@ namespace LorraLia.Services
             // The flag is set last, so a failed fetch or parse is retried on the next call.
             if (isInitialized)
                 return;
-            items = new List<AlojamentosModel>();
             var connectService = new ConnectService();
             var responseString = await connectService.get("getAlojamentosWithImage", "1");
+            items = new List<AlojamentosModel>();
             // Only the "data" array is deserialized; if it is missing data is null and the next
             // line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");

@@ -40,9 +40,9 @@ namespace LorraLia.Services
             // The flag is set last, so a failed load is retried on the next call.
             if (isInitialized)
                 return;
-            items = new List<PercursosModel>();
             var connectService = new ConnectService();
             var responseString = await connectService.get("getPercursos", "1");
+            items = new List<PercursosModel>();
             // The list is read from the "data" key; if it is absent data is null and the next line
             // throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");

@@ -43,9 +43,9 @@ namespace LorraLia.Services
             // runs again.
             if (isInitialized)
                 return;
-            items = new List<PontosInteresseModel>();
             var connectService = new ConnectService();
             var responseString = await connectService.get("getPontosInteresseWithImage", "1");
+            items = new List<PontosInteresseModel>();
             // The entries live under "data"; a response without that key makes data null and the
             // next line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");

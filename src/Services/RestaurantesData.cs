@@ -42,9 +42,9 @@ namespace LorraLia.Services
             // next call retries.
             if (isInitialized)
                 return;
-            items = new List<RestaurantesModel>();
             var connectService = new ConnectService();
             var responseString = await connectService.get("getRestaurantes", "1");
+            items = new List<RestaurantesModel>();
             // The payload list sits under the "data" key; a missing key makes data null and the
             // next line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");

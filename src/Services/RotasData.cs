@@ -40,9 +40,9 @@ namespace LorraLia.Services
             // later.
             if (isInitialized)
                 return;
-            items = new List<RotasModel>();
             var connectService = new ConnectService();
             var responseString = await connectService.get("getRotas", "1");
+            items = new List<RotasModel>();
             // Only the "data" array is deserialized; without it data is null and ToString throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
             var teste = data.ToString();

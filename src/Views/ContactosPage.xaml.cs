@@ -34,9 +34,8 @@ namespace LorraLia.Views
             if (e.Item == null)
                 return;
 
-            // SelectedItem can be null here even though e.Item is set; the tapped row then falls
-            // back to the first contact, and an empty list means nothing is dialled.
-            contactos = ((ListView)sender).SelectedItem as ContactosModel;
+            // The tapped row comes with the event, whether or not the list has selected it yet.
+            contactos = e.Item as ContactosModel;
 
             if (contactos == null)
             {

@@ -45,9 +45,8 @@ namespace LorraLia.Views
             if (e.Item == null)
                 return;
             
-            // This reads the list's SelectedItem, not e.Item. If nothing is selected, the first
-            // favourite is used, and an empty list opens nothing.
-            favoritos = ((ListView)sender).SelectedItem as FavoritosLocal;
+            // The tapped row comes with the event, whether or not the list has selected it yet.
+            favoritos = e.Item as FavoritosLocal;
 
             if (favoritos == null)
             {

@@ -91,6 +91,7 @@ namespace LorraLia.Views
                                 filterLocal = lblTodos.Text.ToUpper();
                                 pontosInteresseViewModel.ItemsPontosInteresse.ReplaceRange(pontosInteresseViewModel.AllItemsPontosInteresse
                                     .Where(filter => filter.regiao == filterRegiao));
+                                AddFilterButtons();
                                 MyListView.EndRefresh();
                             })
                         });
@@ -187,7 +188,7 @@ namespace LorraLia.Views
                         if (filterLocal == "TODOS")
                         {
                             pontosInteresseViewModel.ItemsPontosInteresse.ReplaceRange(pontosInteresseViewModel.AllItemsPontosInteresse
-                                .Where(filter => filter.categoria.ToUpper() == itemCat.categoryname.ToUpper()));
+                                .Where(filter => filter.categoria.ToUpper() == itemCat.categoryname.ToUpper() && filter.regiao == filterRegiao));
                         }
                         else
                         {

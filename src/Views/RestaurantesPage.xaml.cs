@@ -47,10 +47,8 @@ namespace LorraLia.Views
             // Taps with no item are ignored before any selection is read.
             if (e.Item == null) return;
 
-            restaurantes = (sender as ListView).SelectedItem as RestaurantesModel;
+            restaurantes = e.Item as RestaurantesModel;
 
-            // When the ListView has no selected item, the first item of the visible list is opened
-            // instead; with an empty list nothing happens.
             if (restaurantes == null)
             {
                 if (restaurantesViewModel.ItemsRestaurantes.Count > 0)

@@ -20,7 +20,7 @@ namespace LorraLia.ViewsEN
         public ObservableCollection<string> Items { get; set; }
 
         /// <summary>
-        /// Sentinel checked by the category filter to mean no locality restriction.
+        /// Sentinel checked by the category filter to mean every locality of the chosen region.
         /// </summary>
         public string filterLocal = "TODOS";
         /// <summary>
@@ -55,9 +55,8 @@ namespace LorraLia.ViewsEN
             if (e.Item == null)
                 return;
 
-            // ItemTapped can fire when SelectedItem has not been set yet. In that case the first
-            // listed point is opened, and nothing happens when the list is empty.
-            pontosInteresse = (sender as ListView).SelectedItem as PontosInteresseModel;
+            // The tapped row comes with the event, whether or not the list has selected it yet.
+            pontosInteresse = e.Item as PontosInteresseModel;
             if (pontosInteresse == null)
             {
                 if (pontosInteresseViewModel.ItemsPontosInteresse.Count > 0)
@@ -164,13 +163,14 @@ namespace LorraLia.ViewsEN
                                           // and list, which are hidden in the XAML until a
                                           // locality is chosen.
                                           stkRegions.IsVisible = false;
-                                          filterLocal = lblTodos.Text.ToUpper();
+                                          filterLocal = "TODOS";
                                           // Swaps the list contents in one range replacement
                                           // instead of item by item, inside
                                           // BeginRefresh/EndRefresh so the refresh indicator
                                           // brackets the change.
                                           pontosInteresseViewModel.ItemsPontosInteresse.ReplaceRange(pontosInteresseViewModel.AllItemsPontosInteresse
                                                    .Where(filter => filter.regiao == filterRegiao));
+                                          AddFilterButtons();
 
                                           MyListView.EndRefresh();
                                       })
@@ -291,7 +291,7 @@ namespace LorraLia.ViewsEN
                                       if (filterLocal == "TODOS")
                                       {
                                           pontosInteresseViewModel.ItemsPontosInteresse.ReplaceRange(pontosInteresseViewModel.AllItemsPontosInteresse
-                                               .Where(filter => filter.categoria.ToUpper() == itemCat.categoryname.ToUpper()));
+                                               .Where(filter => filter.categoria.ToUpper() == itemCat.categoryname.ToUpper() && filter.regiao == filterRegiao));
                                       }
                                       else
                                       {

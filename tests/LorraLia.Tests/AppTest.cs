@@ -104,6 +104,15 @@ namespace LorraLia.Tests
             PhonePlatform.Pump();
         }
 
+        /// <summary>
+        /// Taps a row that the list has not selected, as when the tap arrives before the selection.
+        /// </summary>
+        protected static void TapRowUnselected(int index)
+        {
+            List.SelectionMode = ListViewSelectionMode.None;
+            TapRow(index);
+        }
+
         protected static object Item(Page page) => page.BindingContext.GetType().GetProperty("Item").GetValue(page.BindingContext);
 
         protected static void GoHome()

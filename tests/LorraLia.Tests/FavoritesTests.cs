@@ -68,7 +68,7 @@ namespace LorraLia.Tests
             for (var row = 0; row < 6; row++)
             {
                 var favourite = Rows[row];
-                TapRow(row);
+                TapRowUnselected(row);
                 WaitFor(() => details[Field(favourite, "tipo")].IsInstanceOfType(Current));
                 Assert.Equal(Field(favourite, "id"), Field(Item(Current), "id"));
                 Current.Navigation.PopAsync();
@@ -117,7 +117,7 @@ namespace LorraLia.Tests
             WaitFor(() => Rows.Length == 3);
             Assert.Equal(PermissionStatus.Denied, CrossPermissions.Current.CheckPermissionStatusAsync(Permission.Phone).Result);
 
-            TapRow(1);
+            TapRowUnselected(1);
 
             WaitFor(() => PhonePlatform.DialedNumbers.Count == 1);
             Assert.Equal(Field(Rows[1], "numero"), PhonePlatform.DialedNumbers[0]);

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using LorraLia.Views;
 using LorraLia.ViewsEN;
+using Phone;
 using Plugin.Connectivity;
 using Xamarin.Forms;
 using Xunit;
@@ -70,9 +71,9 @@ namespace LorraLia.Tests
 
             Assert.True(List.IsVisible);
             Assert.Equal(ids, Ids);
-            TapRow(0);
+            TapRowUnselected(1);
             WaitFor(() => Current is RestaurantesDetailPage);
-            Assert.Equal("1", Field(Item(Current), "id"));
+            Assert.Equal("2", Field(Item(Current), "id"));
         }
 
         [Theory]
@@ -97,9 +98,9 @@ namespace LorraLia.Tests
         }
 
         [Theory]
-        [InlineData("", "pinteressehome.jpg", "PARQUE NACIONAL PENEDA-GERÊS", "TODOS")]
-        [InlineData("ENGLISH", "pinteressehomeEN.jpg", "PAPQUE NACIONAL PENEDA-GERÊS", "ALL")]
-        public void AllPointsOfInterestListsTheWholeRegion(string language, string tile, string region, string all)
+        [InlineData("", "pinteressehome.jpg", "PARQUE NACIONAL PENEDA-GERÊS", "TODOS", typeof(PontoInteresseDetailPage))]
+        [InlineData("ENGLISH", "pinteressehomeEN.jpg", "PAPQUE NACIONAL PENEDA-GERÊS", "ALL", typeof(PontoInteresseDetailENPage))]
+        public void AllPointsOfInterestListsTheWholeRegionAndItsCategories(string language, string tile, string region, string all, Type detail)
         {
             StartApp(language);
             TapImage(tile);
@@ -109,6 +110,13 @@ namespace LorraLia.Tests
             TapText(all);
 
             Assert.Equal("1,2,3", Ids);
+            TapRowUnselected(2);
+            WaitFor(() => detail.IsInstanceOfType(Current));
+            Assert.Equal("3", Field(Item(Current), "id"));
+            Current.Navigation.PopAsync();
+            PhonePlatform.Pump();
+            TapText("CASCATA");
+            Assert.Equal("2", Ids);
         }
 
         [Fact]
