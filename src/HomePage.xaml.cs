@@ -222,10 +222,8 @@ namespace LorraLia {
 
         private void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
         {
-            string device = Device.RuntimePlatform;
-
             // Only iOS and Android open a store page; on any other platform the tap does nothing.
-            switch (device)
+            switch (Device.RuntimePlatform)
             {
                 case Device.iOS:
                     

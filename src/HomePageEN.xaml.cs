@@ -82,7 +82,7 @@ namespace LorraLia
 
             // The only picker entry is the other language, so choosing it always raises
             // SelectedIndexChanged and leads to OnModeChosen.
-            LanguagePicker.Items.Add($"PORTUGUÊS");
+            LanguagePicker.Items.Add("PORTUGUÊS");
         }
 
         protected override void OnAppearing()
@@ -330,7 +330,7 @@ namespace LorraLia
 
             // The language setting is saved only after the Portuguese home page has been pushed
             // and this page removed, so a failure during navigation leaves it unchanged.
-            if (lang == $"PORTUGUÊS")
+            if (lang == "PORTUGUÊS")
             {
                 await Navigation.PushAsync(new HomePage());
                 // Removing this page after the push stops the user from going back to the English

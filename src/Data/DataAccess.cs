@@ -94,7 +94,7 @@ namespace LorraLia.Data
 
             // Copies only the listed fields from the local row into the model type the rest of the
             // app uses.
-            AlojamentosModel AlojamentosModel = new AlojamentosModel
+            return new AlojamentosModel
             {
                 id = alojamento.id,
                 altitude = alojamento.altitude,
@@ -108,8 +108,6 @@ namespace LorraLia.Data
                 tipo = alojamento.tipo,
                 titulo = alojamento.titulo
             };
-
-            return AlojamentosModel;
         }
 		
 		
@@ -159,7 +157,7 @@ namespace LorraLia.Data
         {
             PontosInteresseModelLocal PontoInteresse = _sqlconnection.Table<PontosInteresseModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
-            PontosInteresseModel PontosInteresseModel = new PontosInteresseModel
+            return new PontosInteresseModel
             {
                 id = PontoInteresse.id,
                 titulo = PontoInteresse.titulo,
@@ -176,8 +174,6 @@ namespace LorraLia.Data
                 categoria = PontoInteresse.categoria,
                 regiao = PontoInteresse.regiao
             };
-
-            return PontosInteresseModel;
         }
 
 
@@ -221,7 +217,7 @@ namespace LorraLia.Data
         {
             RestaurantesModelLocal restaurante = _sqlconnection.Table<RestaurantesModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
-            RestaurantesModel RestaurantesModel = new RestaurantesModel
+            return new RestaurantesModel
             {
                 id = restaurante.id,
                 ativo = restaurante.ativo,
@@ -234,8 +230,6 @@ namespace LorraLia.Data
                 link_mapas = restaurante.link_mapas
                 
             };
-
-            return RestaurantesModel;
         }
 
 
@@ -282,7 +276,7 @@ namespace LorraLia.Data
         {
             PercursosModelLocal Percurso = _sqlconnection.Table<PercursosModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
-            PercursosModel PercursosModel = new PercursosModel
+            return new PercursosModel
             {
                 id = Percurso.id,
                 ativo = Percurso.ativo,
@@ -302,8 +296,6 @@ namespace LorraLia.Data
                 h = Percurso.h
 
             };
-
-            return PercursosModel;
         }
 
 
@@ -342,33 +334,31 @@ namespace LorraLia.Data
         }
 
         /// <summary>
-        /// Synchronous; an unknown id leaves Percurso null and the field copy throws.
+        /// Synchronous; an unknown id leaves rota null and the field copy throws.
         /// </summary>
         public RotasModel GetItemRotasByIdAsync(string id)
         {
-            RotasModelLocal Percurso = _sqlconnection.Table<RotasModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
+            RotasModelLocal rota = _sqlconnection.Table<RotasModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
-            RotasModel RotasModel = new RotasModel
+            return new RotasModel
             {
-                id = Percurso.id,
-                ativo = Percurso.ativo,
-                descricao = Percurso.descricao,
-                img = Percurso.img,
-                link_mapas = Percurso.link_mapas,
-                local = Percurso.local,
-                titulo = Percurso.titulo,
-                url = Percurso.url,
-                a = Percurso.a,
-                b = Percurso.b,
-                c = Percurso.c,
-                d = Percurso.d,
-                e = Percurso.e,
-                f = Percurso.f,
-                g = Percurso.g,
-                h = Percurso.h
+                id = rota.id,
+                ativo = rota.ativo,
+                descricao = rota.descricao,
+                img = rota.img,
+                link_mapas = rota.link_mapas,
+                local = rota.local,
+                titulo = rota.titulo,
+                url = rota.url,
+                a = rota.a,
+                b = rota.b,
+                c = rota.c,
+                d = rota.d,
+                e = rota.e,
+                f = rota.f,
+                g = rota.g,
+                h = rota.h
             };
-
-            return RotasModel;
         }
 
 
@@ -419,7 +409,7 @@ namespace LorraLia.Data
         {
             ActivitiesModelLocal Atividade = _sqlconnection.Table<ActivitiesModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
-            ActivitiesModel ActivitiesModel = new ActivitiesModel
+            return new ActivitiesModel
             {
                 id = Atividade.id,
                 importante = Atividade.importante,
@@ -443,8 +433,6 @@ namespace LorraLia.Data
                 descricao = Atividade.descricao,
                 ativo = Atividade.ativo
             };
-
-            return ActivitiesModel;
         }
 
 

@@ -48,8 +48,7 @@ namespace LorraLia.Services
             // The entries sit under "data"; a response without it makes data null and the next
             // line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
-            var teste = data.ToString();
-            var myData = JsonConvert.DeserializeObject<List<ActivitiesModel>>(teste);
+            var myData = JsonConvert.DeserializeObject<List<ActivitiesModel>>(data.ToString());
             foreach (var item in myData)
             {
                 items.Add(item);

@@ -47,8 +47,7 @@ namespace LorraLia.Services
             // Only the "data" array is deserialized; if it is missing data is null and the next
             // line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
-            var teste = data.ToString();
-            var myData = JsonConvert.DeserializeObject<List<AlojamentosModel>>(teste);
+            var myData = JsonConvert.DeserializeObject<List<AlojamentosModel>>(data.ToString());
             foreach (var item in myData)
             {
                 items.Add(item);

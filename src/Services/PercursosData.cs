@@ -46,8 +46,7 @@ namespace LorraLia.Services
             // The list is read from the "data" key; if it is absent data is null and the next line
             // throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
-            var teste = data.ToString();
-            var myData = JsonConvert.DeserializeObject<List<PercursosModel>>(teste);
+            var myData = JsonConvert.DeserializeObject<List<PercursosModel>>(data.ToString());
             foreach (var item in myData)
             {
                 items.Add(item);

@@ -49,8 +49,7 @@ namespace LorraLia.Services
             // The entries live under "data"; a response without that key makes data null and the
             // next line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
-            var teste = data.ToString();
-            var myData = JsonConvert.DeserializeObject<List<PontosInteresseModel>>(teste);
+            var myData = JsonConvert.DeserializeObject<List<PontosInteresseModel>>(data.ToString());
             foreach (var item in myData)
             {
                 items.Add(item);

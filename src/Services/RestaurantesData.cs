@@ -48,8 +48,7 @@ namespace LorraLia.Services
             // The payload list sits under the "data" key; a missing key makes data null and the
             // next line throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
-            var teste = data.ToString();
-            var myData = JsonConvert.DeserializeObject<List<RestaurantesModel>>(teste);
+            var myData = JsonConvert.DeserializeObject<List<RestaurantesModel>>(data.ToString());
             foreach (var item in myData)
             {
                 items.Add(item);

@@ -45,8 +45,7 @@ namespace LorraLia.Services
             items = new List<RotasModel>();
             // Only the "data" array is deserialized; without it data is null and ToString throws.
             JToken data = JObject.Parse(responseString).SelectToken("data");
-            var teste = data.ToString();
-            var myData = JsonConvert.DeserializeObject<List<RotasModel>>(teste);
+            var myData = JsonConvert.DeserializeObject<List<RotasModel>>(data.ToString());
             foreach (var item in myData)
             {
                 items.Add(item);

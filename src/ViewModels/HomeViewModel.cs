@@ -40,8 +40,6 @@ namespace LorraLia.ViewModels
 
             LoadItemsCommand = new Command(async () => await ExecuteLoadItemsCommand());
 
-            // Initialize indicator source
-            ObservableRangeCollection<CarouselIndicators> displayData = new ObservableRangeCollection<CarouselIndicators>();
         }
 
 

@@ -44,7 +44,7 @@ namespace LorraLia.Views
 				{ "btnSize", new OnPlatform<double> { iOS = 12, Android = 12 } }
 			};
 
-			Title = (string)((IMarkupExtension)new TranslateExtension { Text = "Routes" }).ProvideValue(null);
+			Title = (string)new TranslateExtension { Text = "Routes" }.ProvideValue(null);
 			BackgroundColor = Color.White;
 
 			// Header image

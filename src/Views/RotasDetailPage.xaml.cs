@@ -50,7 +50,7 @@ namespace LorraLia.Views
             resources.Add("btnSize", new OnPlatform<double> { iOS = 12, Android = 12 });
             Resources = resources;
 
-            Title = (string)((IMarkupExtension)new TranslateExtension { Text = "Routes" }).ProvideValue(null);
+            Title = (string)new TranslateExtension { Text = "Routes" }.ProvideValue(null);
             BackgroundColor = Color.White;
 
             // Route picture

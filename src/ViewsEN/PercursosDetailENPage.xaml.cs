@@ -44,7 +44,7 @@ namespace LorraLia.ViewsEN
                 { "btnSize", new OnPlatform<double> { iOS = 12d, Android = 12d } }
             };
 
-            Title = (string)((IMarkupExtension)new TranslateExtension { Text = "Routes" }).ProvideValue(null);
+            Title = (string)new TranslateExtension { Text = "Routes" }.ProvideValue(null);
             BackgroundColor = Color.White;
 
             // Route photo

@@ -315,15 +315,14 @@ namespace LorraLia.ViewsEN
         /// </summary>
         void TapGestureRecognizer_Tapped_3(object sender, EventArgs e)
         {
-            var runtimePlatform = Xamarin.Forms.Device.RuntimePlatform;
-            switch (runtimePlatform)
+            switch (Device.RuntimePlatform)
             {
-                case "iOS":
+                case Device.iOS:
                     {
                         Device.OpenUri(new Uri("https://itunes.apple.com/us/app/points-guide-pro/id0000000000?ls=1&mt=8"));
                         break;
                     }
-                case "Android":
+                case Device.Android:
                     {
                         Device.OpenUri(new Uri("https://play.google.com/store/apps/details?id=com.example.pointsguidepro"));
                         break;

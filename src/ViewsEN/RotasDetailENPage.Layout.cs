@@ -55,8 +55,7 @@ namespace LorraLia.ViewsEN
 			Resources.Add("LabelSubtitleSize", labelSubtitleSize);
 			Resources.Add("btnSize", btnSize);
 
-			var titleExtension = new TranslateExtension { Text = "Routes" };
-			Title = (string)((IMarkupExtension)titleExtension).ProvideValue(null);
+			Title = (string)new TranslateExtension { Text = "Routes" }.ProvideValue(null);
 			BackgroundColor = Color.White;
 
 			// Route photo
