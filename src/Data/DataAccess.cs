@@ -88,7 +88,7 @@ namespace LorraLia.Data
         /// Runs synchronously and blocks the calling thread until the query finishes. The id must
         /// exist: when no row matches, alojamento is null and reading its fields throws.
         /// </summary>
-        public AlojamentosModel GetItemAlojamentoByIdAsync(string id)
+        public AlojamentosModel GetItemAlojamentoById(string id)
         {
             AlojamentosModelLocal alojamento = _sqlconnection.Table<AlojamentosModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
@@ -153,7 +153,7 @@ namespace LorraLia.Data
         /// Same rule as the lodging lookup: synchronous, and the id must exist or the field copy
         /// throws.
         /// </summary>
-        public PontosInteresseModel GetItemPInteresseByIdAsync(string id)
+        public PontosInteresseModel GetItemPInteresseById(string id)
         {
             PontosInteresseModelLocal PontoInteresse = _sqlconnection.Table<PontosInteresseModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
@@ -213,7 +213,7 @@ namespace LorraLia.Data
         /// <summary>
         /// Synchronous; an unknown id leaves restaurante null and the field copy throws.
         /// </summary>
-        public RestaurantesModel GetItemRestaurantesByIdAsync(string id)
+        public RestaurantesModel GetItemRestaurantesById(string id)
         {
             RestaurantesModelLocal restaurante = _sqlconnection.Table<RestaurantesModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
@@ -272,7 +272,7 @@ namespace LorraLia.Data
         /// Synchronous; an unknown id leaves Percurso null and the field copy throws. The
         /// single-letter fields are copied across one to one.
         /// </summary>
-        public PercursosModel GetItemPercursosByIdAsync(string id)
+        public PercursosModel GetItemPercursosById(string id)
         {
             PercursosModelLocal Percurso = _sqlconnection.Table<PercursosModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
@@ -336,7 +336,7 @@ namespace LorraLia.Data
         /// <summary>
         /// Synchronous; an unknown id leaves rota null and the field copy throws.
         /// </summary>
-        public RotasModel GetItemRotasByIdAsync(string id)
+        public RotasModel GetItemRotasById(string id)
         {
             RotasModelLocal rota = _sqlconnection.Table<RotasModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
@@ -405,7 +405,7 @@ namespace LorraLia.Data
         /// <summary>
         /// Synchronous; an unknown id leaves Atividade null and the field copy throws.
         /// </summary>
-        public ActivitiesModel GetItemActivitiesByIdAsync(string id)
+        public ActivitiesModel GetItemActivitiesById(string id)
         {
             ActivitiesModelLocal Atividade = _sqlconnection.Table<ActivitiesModelLocal>().Where(i => i.id == id).FirstOrDefaultAsync().Result;
 
@@ -467,7 +467,7 @@ namespace LorraLia.Data
         /// different content types. Returns null when the pair is not stored, and blocks until the
         /// query finishes.
         /// </summary>
-        public FavoritosLocal GetItemFavoritosByIDAsync(string id, string tipo)
+        public FavoritosLocal GetItemFavoritosByID(string id, string tipo)
         {
             return _sqlconnection.Table<FavoritosLocal>().Where(i => i.id == id && i.tipo == tipo).FirstOrDefaultAsync().Result;
         }
@@ -505,7 +505,7 @@ namespace LorraLia.Data
         /// Personal route entries use the same id and tipo pairing as favourites. Returns null when
         /// the pair is absent.
         /// </summary>
-        public MinhaRota GetItemMinhaRotaByIDAsync(string id, string tipo)
+        public MinhaRota GetItemMinhaRotaByID(string id, string tipo)
         {
             return _sqlconnection.Table<MinhaRota>().Where(i => i.id == id && i.tipo == tipo).FirstOrDefaultAsync().Result;
         }

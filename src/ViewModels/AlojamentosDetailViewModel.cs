@@ -51,7 +51,7 @@ namespace LorraLia.ViewModels
 		public FavoritosLocal GetFavById()
 		{
 			var db = new DataAccess();
-			return db.GetItemFavoritosByIDAsync(Item.id, "alojamento");
+			return db.GetItemFavoritosByID(Item.id, "alojamento");
 		}
 	}
 }

@@ -53,13 +53,13 @@ namespace LorraLia.ViewModels
 			var db = new DataAccess();
 			// The tipo string must be identical to the one used when saving for the lookup to
 			// match.
-			return db.GetItemFavoritosByIDAsync(Item.id, "autoguiado de carro");
+			return db.GetItemFavoritosByID(Item.id, "autoguiado de carro");
 		}
 
 		public MinhaRota GetMinhaRotaById()
 		{
 			var db = new DataAccess();
-			return db.GetItemMinhaRotaByIDAsync(Item.id, "autoguiado de carro");
+			return db.GetItemMinhaRotaByID(Item.id, "autoguiado de carro");
 		}
 
 		public async Task DeleteMinhaRota()

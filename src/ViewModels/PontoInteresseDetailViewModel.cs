@@ -52,7 +52,7 @@ namespace LorraLia.ViewModels
 		{
 			var db = new DataAccess();
 			// The tipo string must equal the one used when saving, or no favourite is found.
-			return db.GetItemFavoritosByIDAsync(Item.id, "ponto de interesse");
+			return db.GetItemFavoritosByID(Item.id, "ponto de interesse");
 		}
 
 		public MinhaRota GetMinhaRotaById()
@@ -60,7 +60,7 @@ namespace LorraLia.ViewModels
 			var db = new DataAccess();
 			// The same id and tipo pair is used for the route plan, and the plan is kept separate
 			// from favourites.
-			return db.GetItemMinhaRotaByIDAsync(Item.id, "ponto de interesse");
+			return db.GetItemMinhaRotaByID(Item.id, "ponto de interesse");
 		}
 
 		public async Task DeleteMinhaRota()

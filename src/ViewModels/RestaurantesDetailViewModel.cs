@@ -52,7 +52,7 @@ namespace LorraLia.ViewModels
 		public FavoritosLocal GetFavById()
 		{
 			var db = new DataAccess();
-			return db.GetItemFavoritosByIDAsync(Item.id, "restaurantes");
+			return db.GetItemFavoritosByID(Item.id, "restaurantes");
 		}
 	}
 }

@@ -53,13 +53,13 @@ namespace LorraLia.ViewModels
 		{
 			var db = new DataAccess();
 			// The tipo must match the string used when saving, or the lookup finds nothing.
-			return db.GetItemFavoritosByIDAsync(Item.id, "autoguiado a pé");
+			return db.GetItemFavoritosByID(Item.id, "autoguiado a pé");
 		}
 
 		public MinhaRota GetMinhaRotaById()
 		{
 			var db = new DataAccess();
-			return db.GetItemMinhaRotaByIDAsync(Item.id, "autoguiado a pé");
+			return db.GetItemMinhaRotaByID(Item.id, "autoguiado a pé");
 		}
 
 		public async Task DeleteMinhaRota()

@@ -44,7 +44,7 @@ namespace LorraLia.ViewModelsEN
 
             // Returns the saved favourite matching this id and type, used to tell whether it is
             // already saved.
-            return db.GetItemFavoritosByIDAsync(Item.id, "alojamento");
+            return db.GetItemFavoritosByID(Item.id, "alojamento");
 
         }
 

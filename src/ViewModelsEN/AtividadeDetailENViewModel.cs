@@ -46,7 +46,7 @@ namespace LorraLia.ViewModelsEN
 
             // Returns the saved favourite matching this id and type, used to tell whether it is
             // already saved.
-            return db.GetItemFavoritosByIDAsync(Item.id, "atividade");
+            return db.GetItemFavoritosByID(Item.id, "atividade");
 
         }
     }

@@ -70,7 +70,7 @@ namespace LorraLia.Views
 
                 // The favourite's id is looked up again in the matching table, and the detail page
                 // gets that record.
-                ActivitiesModel atividade = daccess.GetItemActivitiesByIdAsync(favoritos.id);
+                ActivitiesModel atividade = daccess.GetItemActivitiesById(favoritos.id);
 
                 await Navigation.PushAsync(new AtividadesDetailPage(new AtividadeDetailViewModel(atividade)));
             }
@@ -79,7 +79,7 @@ namespace LorraLia.Views
             {
                 DataAccess daccess = new DataAccess();
 
-                AlojamentosModel alojamento = daccess.GetItemAlojamentoByIdAsync(favoritos.id);
+                AlojamentosModel alojamento = daccess.GetItemAlojamentoById(favoritos.id);
 
                 await Navigation.PushAsync(new AlojamentosDetailPage(new AlojamentosDetailViewModel(alojamento)));
             }
@@ -88,7 +88,7 @@ namespace LorraLia.Views
             {
                 DataAccess daccess = new DataAccess();
 
-                PontosInteresseModel pinteresse = daccess.GetItemPInteresseByIdAsync(favoritos.id);
+                PontosInteresseModel pinteresse = daccess.GetItemPInteresseById(favoritos.id);
 
                 await Navigation.PushAsync(new PontoInteresseDetailPage(new PontoInteresseDetailViewModel(pinteresse)));
             }
@@ -97,7 +97,7 @@ namespace LorraLia.Views
             {
                 DataAccess daccess = new DataAccess();
 
-                RotasModel rota = daccess.GetItemRotasByIdAsync(favoritos.id);
+                RotasModel rota = daccess.GetItemRotasById(favoritos.id);
 
                 await Navigation.PushAsync(new RotasDetailPage(new RotasDetailViewModel(rota)));
             }
@@ -106,7 +106,7 @@ namespace LorraLia.Views
             {
                 DataAccess daccess = new DataAccess();
 
-                PercursosModel percurso = daccess.GetItemPercursosByIdAsync(favoritos.id);
+                PercursosModel percurso = daccess.GetItemPercursosById(favoritos.id);
 
                 await Navigation.PushAsync(new PercursosDetailPage(new PercursosDetailViewModel(percurso)));
             }
@@ -115,7 +115,7 @@ namespace LorraLia.Views
             {
                 DataAccess daccess = new DataAccess();
 
-                RestaurantesModel restaurantesModel = daccess.GetItemRestaurantesByIdAsync(favoritos.id);
+                RestaurantesModel restaurantesModel = daccess.GetItemRestaurantesById(favoritos.id);
 
                 await Navigation.PushAsync(new RestaurantesDetailPage(new RestaurantesDetailViewModel(restaurantesModel)));
             }

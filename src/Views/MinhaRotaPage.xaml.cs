@@ -36,10 +36,10 @@ namespace LorraLia.Views
             var db = new DataAccess();
 
             if (tipo == "ponto de interesse")
-                return new PontoInteresseDetailPage(new PontoInteresseDetailViewModel(db.GetItemPInteresseByIdAsync(id)));
+                return new PontoInteresseDetailPage(new PontoInteresseDetailViewModel(db.GetItemPInteresseById(id)));
             if (tipo == "autoguiado a pé")
-                return new RotasDetailPage(new RotasDetailViewModel(db.GetItemRotasByIdAsync(id)));
-            return new PercursosDetailPage(new PercursosDetailViewModel(db.GetItemPercursosByIdAsync(id)));
+                return new RotasDetailPage(new RotasDetailViewModel(db.GetItemRotasById(id)));
+            return new PercursosDetailPage(new PercursosDetailViewModel(db.GetItemPercursosById(id)));
         }
     }
 }

@@ -33,11 +33,11 @@ namespace LorraLia.ViewsEN
             var db = new DataAccess();
 
             if (favorito.tipo == "atividade")
-                await Navigation.PushAsync(new AtividadesDetailENPage(new AtividadeDetailENViewModel(db.GetItemActivitiesByIdAsync(favorito.id))));
+                await Navigation.PushAsync(new AtividadesDetailENPage(new AtividadeDetailENViewModel(db.GetItemActivitiesById(favorito.id))));
             else if (favorito.tipo == "alojamento")
-                await Navigation.PushAsync(new AlojamentosDetailENPage(new AlojamentosDetailENViewModel(db.GetItemAlojamentoByIdAsync(favorito.id))));
+                await Navigation.PushAsync(new AlojamentosDetailENPage(new AlojamentosDetailENViewModel(db.GetItemAlojamentoById(favorito.id))));
             else if (favorito.tipo == "restaurantes")
-                await Navigation.PushAsync(new RestaurantesDetailPage(new RestaurantesDetailViewModel(db.GetItemRestaurantesByIdAsync(favorito.id))));
+                await Navigation.PushAsync(new RestaurantesDetailPage(new RestaurantesDetailViewModel(db.GetItemRestaurantesById(favorito.id))));
             else
                 await Navigation.PushAsync(MinhaRotaENPage.DetailPage(favorito.tipo, favorito.id));
         }

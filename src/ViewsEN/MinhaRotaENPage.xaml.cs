@@ -37,10 +37,10 @@ namespace LorraLia.ViewsEN
             var db = new DataAccess();
 
             if (tipo == "ponto de interesse")
-                return new PontoInteresseDetailENPage(new PontoInteresseDetailENViewModel(db.GetItemPInteresseByIdAsync(id)));
+                return new PontoInteresseDetailENPage(new PontoInteresseDetailENViewModel(db.GetItemPInteresseById(id)));
             if (tipo == "autoguiado a pé")
-                return new RotasDetailENPage(new RotasDetailViewModel(db.GetItemRotasByIdAsync(id)));
-            return new PercursosDetailENPage(new PercursosDetailViewModel(db.GetItemPercursosByIdAsync(id)));
+                return new RotasDetailENPage(new RotasDetailViewModel(db.GetItemRotasById(id)));
+            return new PercursosDetailENPage(new PercursosDetailViewModel(db.GetItemPercursosById(id)));
         }
     }
 }

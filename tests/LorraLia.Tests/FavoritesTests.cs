@@ -28,7 +28,7 @@ namespace LorraLia.Tests
             TapRow(0);
             WaitFor(() => Current is AtividadesDetailPage);
             TapImage("favoritos.png");
-            WaitFor(() => ImageOf("favoritos.png") != null && new DataAccess().GetItemFavoritosByIDAsync("1", "atividade") == null);
+            WaitFor(() => ImageOf("favoritos.png") != null && new DataAccess().GetItemFavoritosByID("1", "atividade") == null);
             GoHome();
 
             TapImage("FavoritosHome.png");
