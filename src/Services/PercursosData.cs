@@ -11,7 +11,7 @@ using System.Threading.Tasks;
 namespace LorraLia.Services
 {
     /// <summary>
-    /// Caches the trail list from the web service on first use and serves it afterwards.
+    /// Caches the car route list from the web service on first use and serves it afterwards.
     /// </summary>
     public class PercursosData : IPercursosData<PercursosModel>
     {

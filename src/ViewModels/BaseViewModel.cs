@@ -23,16 +23,8 @@ namespace LorraLia.ViewModels
         public bool FixoVisible
         {
             get { return fixovisible; }
-            set {
-                // Same effect as SetProperty: the change is raised only when the value actually
-                // differs.
-                if (fixovisible != value)
-                {
-                    fixovisible = value;
-                    OnPropertyChanged();
-                }
-            }
-            }
+            set { SetProperty(ref fixovisible, value); }
+        }
 
         bool movelvisible = true;
         public bool MovelVisible

@@ -14,7 +14,7 @@ using LorraLia.Helpers;
 namespace LorraLia.ViewModels
 {
 	/// <summary>
-	/// Loads walking trails, online when connected and from the local database otherwise.
+	/// Loads the car routes, online when connected and from the local database otherwise.
 	/// </summary>
 	public class PercursosViewModel : BaseViewModel
 	{
@@ -85,7 +85,7 @@ namespace LorraLia.ViewModels
                 else
                 {
                     var items = await db.GetItemsPercursosAsync();
-                    // Without stored trails the list stays empty.
+                    // Without stored routes the list stays empty.
                     if (items.Count > 0)
                     {
                         var newItems = new List<PercursosModel>();
